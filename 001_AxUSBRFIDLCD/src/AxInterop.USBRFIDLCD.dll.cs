@@ -7,6 +7,202 @@ namespace AxUSBRFIDLCD
     using USBRFIDLCD;
 
     /// <summary>
+    /// The Windows Forms control that hosts the device's ActiveX control. Each method forwards to
+    /// the hosted control and throws InvalidActiveXStateException while none is hosted.
+    /// </summary>
+    public class AxUSBLCDRFID : AxHost
+    {
+        private _USBLCDRFID ocx;
+        private AxUSBLCDRFIDEventMulticaster eventMulticaster;
+        private AxHost.ConnectionPointCookie cookie;
+
+        public AxUSBLCDRFID() : base("9163f54e-aa8a-4e1e-a71d-53fd0418fa25")
+        {
+        }
+
+        public event EventHandler PollingError;
+        public event EventHandler Reconnected;
+        public event __USBLCDRFID_KeyPresedEventHandler KeyPresed;
+        public event __USBLCDRFID_FreeKeyPresedEventHandler FreeKeyPresed;
+        public event __USBLCDRFID_NewRFIDEventHandler NewRFID;
+        public event __USBLCDRFID_GetNumResultEventHandler GetNumResult;
+
+        public virtual void CloseDevice()
+        {
+            if (this.ocx == null)
+            {
+                throw new AxHost.InvalidActiveXStateException("CloseDevice", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            this.ocx.CloseDevice();
+        }
+
+        public virtual void ResetDevice()
+        {
+            if (this.ocx == null)
+            {
+                throw new AxHost.InvalidActiveXStateException("ResetDevice", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            this.ocx.ResetDevice();
+        }
+
+        public virtual string OpenDevice(int deviceIndex)
+        {
+            if (this.ocx == null)
+            {
+                throw new AxHost.InvalidActiveXStateException("OpenDevice", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            return this.ocx.OpenDevice(deviceIndex);
+        }
+
+        public virtual void Show_About()
+        {
+            if (this.ocx == null)
+            {
+                throw new AxHost.InvalidActiveXStateException("Show_About", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            this.ocx.Show_About();
+        }
+
+        public virtual void SendPacket(ref byte fN, ref int dat, ref int datLen)
+        {
+            if (this.ocx == null)
+            {
+                throw new AxHost.InvalidActiveXStateException("SendPacket", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            this.ocx.SendPacket(ref fN, ref dat, ref datLen);
+        }
+
+        public virtual void SendPacket2(ref byte fN, ref Array dat, ref int datLen)
+        {
+            if (this.ocx == null)
+            {
+                throw new AxHost.InvalidActiveXStateException("SendPacket2", AxHost.ActiveXInvokeKind.MethodInvoke);
+            }
+            this.ocx.SendPacket2(ref fN, ref dat, ref datLen);
+        }
+
+        /// <summary>
+        /// The multicaster receives the hosted control's __USBLCDRFID events through the cookie's
+        /// connection and raises them on this control.
+        /// </summary>
+        protected override void CreateSink()
+        {
+            this.eventMulticaster = new AxUSBLCDRFIDEventMulticaster(this);
+            this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(__USBLCDRFID));
+        }
+
+        protected override void DetachSink()
+        {
+            this.cookie.Disconnect();
+        }
+
+        protected override void AttachInterfaces()
+        {
+            this.ocx = (_USBLCDRFID) this.GetOcx();
+        }
+
+        internal void RaiseOnPollingError(object sender, EventArgs e)
+        {
+            if (this.PollingError != null)
+            {
+                this.PollingError(sender, e);
+            }
+        }
+
+        internal void RaiseOnReconnected(object sender, EventArgs e)
+        {
+            if (this.Reconnected != null)
+            {
+                this.Reconnected(sender, e);
+            }
+        }
+
+        internal void RaiseOnKeyPresed(object sender, __USBLCDRFID_KeyPresedEvent e)
+        {
+            if (this.KeyPresed != null)
+            {
+                this.KeyPresed(sender, e);
+            }
+        }
+
+        internal void RaiseOnFreeKeyPresed(object sender, __USBLCDRFID_FreeKeyPresedEvent e)
+        {
+            if (this.FreeKeyPresed != null)
+            {
+                this.FreeKeyPresed(sender, e);
+            }
+        }
+
+        internal void RaiseOnNewRFID(object sender, __USBLCDRFID_NewRFIDEvent e)
+        {
+            if (this.NewRFID != null)
+            {
+                this.NewRFID(sender, e);
+            }
+        }
+
+        internal void RaiseOnGetNumResult(object sender, __USBLCDRFID_GetNumResultEvent e)
+        {
+            if (this.GetNumResult != null)
+            {
+                this.GetNumResult(sender, e);
+            }
+        }
+    }
+
+    public delegate void __USBLCDRFID_KeyPresedEventHandler(object sender, __USBLCDRFID_KeyPresedEvent e);
+
+    public delegate void __USBLCDRFID_FreeKeyPresedEventHandler(object sender, __USBLCDRFID_FreeKeyPresedEvent e);
+
+    public delegate void __USBLCDRFID_NewRFIDEventHandler(object sender, __USBLCDRFID_NewRFIDEvent e);
+
+    public delegate void __USBLCDRFID_GetNumResultEventHandler(object sender, __USBLCDRFID_GetNumResultEvent e);
+
+    /// <summary>
+    /// The multicaster copies each field back to the device once the handlers have run, so a
+    /// handler may change it.
+    /// </summary>
+    public class __USBLCDRFID_KeyPresedEvent : EventArgs
+    {
+        public string keyCode;
+
+        public __USBLCDRFID_KeyPresedEvent(string keyCode)
+        {
+            this.keyCode = keyCode;
+        }
+    }
+
+    public class __USBLCDRFID_FreeKeyPresedEvent : EventArgs
+    {
+        public byte keyCode;
+
+        public __USBLCDRFID_FreeKeyPresedEvent(byte keyCode)
+        {
+            this.keyCode = keyCode;
+        }
+    }
+
+    public class __USBLCDRFID_NewRFIDEvent : EventArgs
+    {
+        public string rFIDCode;
+
+        public __USBLCDRFID_NewRFIDEvent(string rFIDCode)
+        {
+            this.rFIDCode = rFIDCode;
+        }
+    }
+
+    public class __USBLCDRFID_GetNumResultEvent : EventArgs
+    {
+        public string nm;
+
+        public __USBLCDRFID_GetNumResultEvent(string nm)
+        {
+            this.nm = nm;
+        }
+    }
+
+    /// <summary>
     /// Receives the device's events through __USBLCDRFID and re-raises each on the parent control;
     /// ClassInterfaceType.None exposes only that interface.
     /// </summary>

@@ -537,6 +537,25 @@ namespace USBRFIDLCD
         public virtual extern void SendPacket([In, Out] ref byte FN, [In, Out] ref int Dat, [In, Out] ref int DatLen);
         [DispId(0x6003001d), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void SendPacket2([In, Out] ref byte FN, [In, Out] ref Array Dat, [In, Out] ref int DatLen);
+        /// <summary>
+        /// The events have no managed body either. The runtime routes += and -= to the event
+        /// provider named on __USBLCDRFID_Event.
+        /// </summary>
+        public virtual extern event __USBLCDRFID_PollingErrorEventHandler PollingError;
+        public virtual extern event __USBLCDRFID_ReconnectedEventHandler Reconnected;
+        public virtual extern event __USBLCDRFID_KeyPresedEventHandler KeyPresed;
+        public virtual extern event __USBLCDRFID_FreeKeyPresedEventHandler FreeKeyPresed;
+        public virtual extern event __USBLCDRFID_NewRFIDEventHandler NewRFID;
+        public virtual extern event __USBLCDRFID_GetNumResultEventHandler GetNumResult;
+    }
+
+    /// <summary>
+    /// The coclass interface: a variable of this type is created as USBLCDRFIDClass and offers
+    /// both its methods and its events.
+    /// </summary>
+    [ComImport, Guid("098A79C2-EE8A-4F55-A395-6DDF45529138"), CoClass(typeof(USBLCDRFIDClass))]
+    public interface USBLCDRFID : _USBLCDRFID, __USBLCDRFID_Event
+    {
     }
 
     /// <summary>
@@ -613,5 +632,20 @@ namespace USBRFIDLCD
         void NewRFID([In, Out, MarshalAs(UnmanagedType.BStr)] ref string RFIDCode);
         [DispId(6), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void GetNumResult([In, Out, MarshalAs(UnmanagedType.BStr)] ref string Nm);
+    }
+
+    /// <summary>
+    /// The managed form of the source interface __USBLCDRFID: one event per method. The runtime
+    /// creates the provider named here to add and remove the handlers.
+    /// </summary>
+    [ComEventInterface(typeof(__USBLCDRFID), typeof(__USBLCDRFID_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface __USBLCDRFID_Event
+    {
+        event __USBLCDRFID_PollingErrorEventHandler PollingError;
+        event __USBLCDRFID_ReconnectedEventHandler Reconnected;
+        event __USBLCDRFID_KeyPresedEventHandler KeyPresed;
+        event __USBLCDRFID_FreeKeyPresedEventHandler FreeKeyPresed;
+        event __USBLCDRFID_NewRFIDEventHandler NewRFID;
+        event __USBLCDRFID_GetNumResultEventHandler GetNumResult;
     }
 }
