@@ -156,7 +156,7 @@ namespace Stubs
     /// The device's one connection point, for __USBLCDRFID.
     /// </summary>
     [ComVisible(true), ClassInterface(ClassInterfaceType.None)]
-    public class ConnectionPoint : IConnectionPoint
+    internal class ConnectionPoint : IConnectionPoint
     {
         internal readonly SortedDictionary<int, object> Sinks = new SortedDictionary<int, object>();
         private int lastCookie;
@@ -177,7 +177,7 @@ namespace Stubs
 
         public void GetConnectionInterface(out Guid pIID)
         {
-            pIID = typeof(__USBLCDRFID).GUID;
+            throw new NotImplementedException();
         }
 
         public void GetConnectionPointContainer(out IConnectionPointContainer ppCPC)

@@ -13,7 +13,6 @@ namespace AxUSBRFIDLCD
     public class AxUSBLCDRFID : AxHost
     {
         private _USBLCDRFID ocx;
-        private AxUSBLCDRFIDEventMulticaster eventMulticaster;
         private AxHost.ConnectionPointCookie cookie;
 
         public AxUSBLCDRFID() : base("9163f54e-aa8a-4e1e-a71d-53fd0418fa25")
@@ -87,8 +86,7 @@ namespace AxUSBRFIDLCD
         /// </summary>
         protected override void CreateSink()
         {
-            this.eventMulticaster = new AxUSBLCDRFIDEventMulticaster(this);
-            this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(__USBLCDRFID));
+            this.cookie = new AxHost.ConnectionPointCookie(this.ocx, new AxUSBLCDRFIDEventMulticaster(this), typeof(__USBLCDRFID));
         }
 
         protected override void DetachSink()
