@@ -53,11 +53,11 @@ namespace USBRFIDLCD
         /// The string is passed by ref, so a value the handler assigns is marshalled back to the
         /// caller as a BStr.
         /// </summary>
-        public void KeyPresed(ref string a)
+        public void KeyPresed(ref string keyCode)
         {
             if (this.m_KeyPresedDelegate != null)
             {
-                this.m_KeyPresedDelegate(ref a);
+                this.m_KeyPresedDelegate(ref keyCode);
             }
         }
 
@@ -65,27 +65,27 @@ namespace USBRFIDLCD
         /// The key code is a single byte passed by ref, so the handler can change it before it
         /// returns to the caller.
         /// </summary>
-        public void FreeKeyPresed(ref byte a)
+        public void FreeKeyPresed(ref byte keyCode)
         {
             if (this.m_FreeKeyPresedDelegate != null)
             {
-                this.m_FreeKeyPresedDelegate(ref a);
+                this.m_FreeKeyPresedDelegate(ref keyCode);
             }
         }
 
-        public void NewRFID(ref string a)
+        public void NewRFID(ref string rFIDCode)
         {
             if (this.m_NewRFIDDelegate != null)
             {
-                this.m_NewRFIDDelegate(ref a);
+                this.m_NewRFIDDelegate(ref rFIDCode);
             }
         }
 
-        public void GetNumResult(ref string a)
+        public void GetNumResult(ref string nm)
         {
             if (this.m_GetNumResultDelegate != null)
             {
-                this.m_GetNumResultDelegate(ref a);
+                this.m_GetNumResultDelegate(ref nm);
             }
         }
 
@@ -146,7 +146,7 @@ namespace USBRFIDLCD
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_FreeKeyPresed(__USBLCDRFID_FreeKeyPresedEventHandler a)
+        public void add_FreeKeyPresed(__USBLCDRFID_FreeKeyPresedEventHandler handler)
         {
             // Add and remove lock on the provider itself. This keeps the list, the connection
             // point and the cookies consistent when subscriptions come from several threads.
@@ -167,7 +167,7 @@ namespace USBRFIDLCD
                 // The delegate is set after Advise, so an event arriving in between reaches a sink
                 // with a null delegate and is dropped. If Advise throws, the helper is never added
                 // to the list.
-                sinkHelper.m_FreeKeyPresedDelegate = a;
+                sinkHelper.m_FreeKeyPresedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -176,7 +176,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void add_GetNumResult(__USBLCDRFID_GetNumResultEventHandler a)
+        public void add_GetNumResult(__USBLCDRFID_GetNumResultEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -189,7 +189,7 @@ namespace USBRFIDLCD
                 int num = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out num);
                 sinkHelper.m_dwCookie = num;
-                sinkHelper.m_GetNumResultDelegate = a;
+                sinkHelper.m_GetNumResultDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -198,7 +198,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void add_KeyPresed(__USBLCDRFID_KeyPresedEventHandler a)
+        public void add_KeyPresed(__USBLCDRFID_KeyPresedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -211,7 +211,7 @@ namespace USBRFIDLCD
                 int num = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out num);
                 sinkHelper.m_dwCookie = num;
-                sinkHelper.m_KeyPresedDelegate = a;
+                sinkHelper.m_KeyPresedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -220,7 +220,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void add_NewRFID(__USBLCDRFID_NewRFIDEventHandler a)
+        public void add_NewRFID(__USBLCDRFID_NewRFIDEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -233,7 +233,7 @@ namespace USBRFIDLCD
                 int num = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out num);
                 sinkHelper.m_dwCookie = num;
-                sinkHelper.m_NewRFIDDelegate = a;
+                sinkHelper.m_NewRFIDDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -242,7 +242,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void add_PollingError(__USBLCDRFID_PollingErrorEventHandler a)
+        public void add_PollingError(__USBLCDRFID_PollingErrorEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -255,7 +255,7 @@ namespace USBRFIDLCD
                 int num = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out num);
                 sinkHelper.m_dwCookie = num;
-                sinkHelper.m_PollingErrorDelegate = a;
+                sinkHelper.m_PollingErrorDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -264,7 +264,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void add_Reconnected(__USBLCDRFID_ReconnectedEventHandler a)
+        public void add_Reconnected(__USBLCDRFID_ReconnectedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -277,7 +277,7 @@ namespace USBRFIDLCD
                 int num = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out num);
                 sinkHelper.m_dwCookie = num;
-                sinkHelper.m_ReconnectedDelegate = a;
+                sinkHelper.m_ReconnectedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -294,7 +294,7 @@ namespace USBRFIDLCD
             GC.SuppressFinalize(this);
         }
 
-        public void remove_FreeKeyPresed(__USBLCDRFID_FreeKeyPresedEventHandler a)
+        public void remove_FreeKeyPresed(__USBLCDRFID_FreeKeyPresedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -309,7 +309,7 @@ namespace USBRFIDLCD
                         __USBLCDRFID_SinkHelper helper = (__USBLCDRFID_SinkHelper) this.m_aEventSinkHelpers[i];
                         // Delegate Equals compares target and method, so an equal delegate
                         // instance built separately still matches the one stored at add time.
-                        if ((helper.m_FreeKeyPresedDelegate != null) && helper.m_FreeKeyPresedDelegate.Equals(a))
+                        if ((helper.m_FreeKeyPresedDelegate != null) && helper.m_FreeKeyPresedDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -336,7 +336,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void remove_GetNumResult(__USBLCDRFID_GetNumResultEventHandler a)
+        public void remove_GetNumResult(__USBLCDRFID_GetNumResultEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -347,7 +347,7 @@ namespace USBRFIDLCD
                     for (int i = 0; i < count; i++)
                     {
                         __USBLCDRFID_SinkHelper helper = (__USBLCDRFID_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_GetNumResultDelegate != null) && helper.m_GetNumResultDelegate.Equals(a))
+                        if ((helper.m_GetNumResultDelegate != null) && helper.m_GetNumResultDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -368,7 +368,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void remove_KeyPresed(__USBLCDRFID_KeyPresedEventHandler a)
+        public void remove_KeyPresed(__USBLCDRFID_KeyPresedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -379,7 +379,7 @@ namespace USBRFIDLCD
                     for (int i = 0; i < count; i++)
                     {
                         __USBLCDRFID_SinkHelper helper = (__USBLCDRFID_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_KeyPresedDelegate != null) && helper.m_KeyPresedDelegate.Equals(a))
+                        if ((helper.m_KeyPresedDelegate != null) && helper.m_KeyPresedDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -400,7 +400,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void remove_NewRFID(__USBLCDRFID_NewRFIDEventHandler a)
+        public void remove_NewRFID(__USBLCDRFID_NewRFIDEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -411,7 +411,7 @@ namespace USBRFIDLCD
                     for (int i = 0; i < count; i++)
                     {
                         __USBLCDRFID_SinkHelper helper = (__USBLCDRFID_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_NewRFIDDelegate != null) && helper.m_NewRFIDDelegate.Equals(a))
+                        if ((helper.m_NewRFIDDelegate != null) && helper.m_NewRFIDDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -432,7 +432,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void remove_PollingError(__USBLCDRFID_PollingErrorEventHandler a)
+        public void remove_PollingError(__USBLCDRFID_PollingErrorEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -443,7 +443,7 @@ namespace USBRFIDLCD
                     for (int i = 0; i < count; i++)
                     {
                         __USBLCDRFID_SinkHelper helper = (__USBLCDRFID_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_PollingErrorDelegate != null) && helper.m_PollingErrorDelegate.Equals(a))
+                        if ((helper.m_PollingErrorDelegate != null) && helper.m_PollingErrorDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -464,7 +464,7 @@ namespace USBRFIDLCD
             }
         }
 
-        public void remove_Reconnected(__USBLCDRFID_ReconnectedEventHandler a)
+        public void remove_Reconnected(__USBLCDRFID_ReconnectedEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -475,7 +475,7 @@ namespace USBRFIDLCD
                     for (int i = 0; i < count; i++)
                     {
                         __USBLCDRFID_SinkHelper helper = (__USBLCDRFID_SinkHelper) this.m_aEventSinkHelpers[i];
-                        if ((helper.m_ReconnectedDelegate != null) && helper.m_ReconnectedDelegate.Equals(a))
+                        if ((helper.m_ReconnectedDelegate != null) && helper.m_ReconnectedDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
