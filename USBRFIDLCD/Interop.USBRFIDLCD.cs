@@ -4,7 +4,6 @@ namespace USBRFIDLCD
     using System.Collections;
     using System.Reflection;
     using System.Runtime.CompilerServices;
-    using System.Runtime.ConstrainedExecution;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
     using System.Threading;
@@ -135,14 +134,10 @@ namespace USBRFIDLCD
 
         private void Init()
         {
-            IConnectionPoint point = null;
-            // This must equal the Guid on the __USBLCDRFID event interface. Guid parsing ignores
-            // case, so the lowercase form matches the uppercase one there.
-            Guid gUID = new Guid("0d0797cf-815b-4465-948b-d8c3048f9cff");
+            Guid iid = typeof(__USBLCDRFID).GUID;
             // Init runs lazily from the first add_* call. If the object has no connection point
             // for this interface, this call throws and no sink is advised.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref gUID, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -158,12 +153,10 @@ namespace USBRFIDLCD
                     this.Init();
                 }
                 __USBLCDRFID_SinkHelper sinkHelper = new __USBLCDRFID_SinkHelper();
-                int num = 0;
                 // Each subscription gets its own sink helper and its own Advise cookie, even for
                 // the same event. The device fires every event into every sink, and each sink
                 // forwards only the one delegate it holds.
-                this.m_ConnectionPoint.Advise(sinkHelper, out num);
-                sinkHelper.m_dwCookie = num;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 // The delegate is set after Advise, so an event arriving in between reaches a sink
                 // with a null delegate and is dropped. If Advise throws, the helper is never added
                 // to the list.
@@ -186,9 +179,7 @@ namespace USBRFIDLCD
                     this.Init();
                 }
                 __USBLCDRFID_SinkHelper sinkHelper = new __USBLCDRFID_SinkHelper();
-                int num = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out num);
-                sinkHelper.m_dwCookie = num;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_GetNumResultDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -208,9 +199,7 @@ namespace USBRFIDLCD
                     this.Init();
                 }
                 __USBLCDRFID_SinkHelper sinkHelper = new __USBLCDRFID_SinkHelper();
-                int num = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out num);
-                sinkHelper.m_dwCookie = num;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_KeyPresedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -230,9 +219,7 @@ namespace USBRFIDLCD
                     this.Init();
                 }
                 __USBLCDRFID_SinkHelper sinkHelper = new __USBLCDRFID_SinkHelper();
-                int num = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out num);
-                sinkHelper.m_dwCookie = num;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_NewRFIDDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -252,9 +239,7 @@ namespace USBRFIDLCD
                     this.Init();
                 }
                 __USBLCDRFID_SinkHelper sinkHelper = new __USBLCDRFID_SinkHelper();
-                int num = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out num);
-                sinkHelper.m_dwCookie = num;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_PollingErrorDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -274,9 +259,7 @@ namespace USBRFIDLCD
                     this.Init();
                 }
                 __USBLCDRFID_SinkHelper sinkHelper = new __USBLCDRFID_SinkHelper();
-                int num = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out num);
-                sinkHelper.m_dwCookie = num;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_ReconnectedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
