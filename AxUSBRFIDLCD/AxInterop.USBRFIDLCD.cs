@@ -2,7 +2,6 @@ namespace AxUSBRFIDLCD
 {
     using System;
     using System.Runtime.InteropServices;
-    using System.Security;
     using System.Windows.Forms;
     using USBRFIDLCD;
 
@@ -15,7 +14,7 @@ namespace AxUSBRFIDLCD
         private _USBLCDRFID ocx;
         private AxHost.ConnectionPointCookie cookie;
 
-        public AxUSBLCDRFID() : base("9163f54e-aa8a-4e1e-a71d-53fd0418fa25")
+        public AxUSBLCDRFID() : base(typeof(USBLCDRFIDClass).GUID.ToString())
         {
         }
 
@@ -216,15 +215,13 @@ namespace AxUSBRFIDLCD
 
         public virtual void PollingError()
         {
-            EventArgs e = new EventArgs();
             // Handlers see the parent control as sender, not this multicaster.
-            this.parent.RaiseOnPollingError(this.parent, e);
+            this.parent.RaiseOnPollingError(this.parent, new EventArgs());
         }
 
         public virtual void Reconnected()
         {
-            EventArgs e = new EventArgs();
-            this.parent.RaiseOnReconnected(this.parent, e);
+            this.parent.RaiseOnReconnected(this.parent, new EventArgs());
         }
 
         public virtual void KeyPresed(ref string keyCode)
